@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class PowerBoardChooser : MonoBehaviour
+{
+    public GameObject ThisBoard;
+    public PowerBoardManager powerBoardManager;
+    public GameObject theseBoards;
+
+    /// <summary>
+    /// Needs a collider on this object for OnMouseDown to fire.
+    /// </summary>
+    private void OnMouseDown()
+    {
+        ThisBoard.SetActive(true);
+        theseBoards.SetActive(false);
+    }
+}
