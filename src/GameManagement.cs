@@ -169,6 +169,7 @@ public class GameManagement : MonoBehaviour
 			GetComponent<PlayerScript> ().IncrementTurn ();
 
 			continueSkip = false;
+			isTurnSkipped = false;
 		}
 	}
 }

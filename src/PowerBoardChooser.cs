@@ -11,6 +11,7 @@ public class PowerBoardChooser : MonoBehaviour
     /// </summary>
     private void OnMouseDown()
     {
+        powerBoardManager.chosenBoard = ThisBoard.GetComponent<BoardScript>().thisBoard - 1;
         ThisBoard.SetActive(true);
         theseBoards.SetActive(false);
     }
