@@ -77,7 +77,7 @@ public class DieRoll : MonoBehaviour
 			rbody.AddTorque((randomDirection + random) * torqueAmount, forceMode);
 			rbody.AddForce (Vector3.back * forceAmount, forceMode);
 			rbody.AddForce ((UnityEngine.Random.onUnitSphere) * (forceAmount / 3), forceMode);
-			transform.rotation = new Quaternion (15, 15, 15, 0f);
+			transform.rotation = Quaternion.Euler (15, 15, 15);
 		}
 	}
 }

@@ -29,9 +29,9 @@ public class RNJESUS : MonoBehaviour
         for (int i = 0; i < Players.Length; i++)
         {
             int temp = Players[i];
-            // The swap target is never index 0, since the lower bound of 1 is inclusive and the
-            // upper bound is exclusive.
-            int randomNumber = Random.Range(1, Players.Length);
+            // The swap target is i or a later slot (the upper bound is exclusive), so each order is
+            // as likely as any other.
+            int randomNumber = Random.Range(i, Players.Length);
             Players[i] = Players[randomNumber];
             Players[randomNumber] = temp;
         }

@@ -116,9 +116,8 @@ public class SquareScript : MonoBehaviour
 						break;
 
 					case 2:
-						Instantiate(EarthAnimation, transform.position + new Vector3(0f, 0.5f, 0f), Quaternion.identity);
-						// This rotates the prefab asset's transform, not the copy just spawned.
-						EarthAnimation.GetComponentInChildren<Transform>().Rotate(new Vector3(270f, 0f, 0f));
+						GameObject earthAnimation = Instantiate(EarthAnimation, transform.position + new Vector3(0f, 0.5f, 0f), Quaternion.identity);
+						earthAnimation.GetComponentInChildren<Transform>().Rotate(new Vector3(270f, 0f, 0f));
 						animationActive = true;
 						break;
 

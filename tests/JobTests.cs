@@ -53,7 +53,8 @@ public class JobTests : Play
     public void GameStartsInARandomOrderWithTheFirstPlayersTurnAndStar()
     {
         string screen = ToMain();
-        Assert.Equal(new[] { 1, 2, 3, 4 }, Find<GameManagement>().GetComponent<RNJESUS>().Players.OrderBy(n => n));
+        RNJESUS order = Find<GameManagement>().GetComponent<RNJESUS>();
+        Assert.Equal(new[] { 1, 2, 3, 4 }, order.Players.OrderBy(n => n));
         PlayerScript players = Find<PlayerScript>();
         for (int slot = 1; slot <= 4; slot++)
         {
@@ -63,6 +64,13 @@ public class JobTests : Play
         Assert.Contains($"TurnText \"{first.name}'s Turn\"", screen);
         Assert.Contains($"Star1 [Star1 {first.color}]", screen);
         Assert.DoesNotContain("Star2 [", screen);
+        bool[] wentFirst = new bool[4];
+        for (int shuffle = 0; shuffle < 100; shuffle++)
+        {
+            order.Player_Order();
+            wentFirst[System.Array.IndexOf(order.Players, 1)] = true;
+        }
+        Assert.All(wentFirst, Assert.True);
     }
 
     [Fact]
@@ -93,12 +101,16 @@ public class JobTests : Play
         Vector3 start = Camera.main.transform.position;
         int board = RollBoard();
         PlayerScript players = Find<PlayerScript>();
+        // Terra's token, whose animation is turned as it spawns.
+        players.Element = 2;
         string element = new[] { "Air", "Earth", "Fire", "Water" }[players.Element - 1];
         int player = players.currentPlayer;
         Vector3 atBoard = Camera.main.transform.position;
         string placed = Run($"square {board} 1");
         Assert.Contains($"tokens: {element}Coin", placed);
         Assert.Contains($"placed: DustEffect x1; {element}Animation x1;", placed);
+        Assert.Equal(Quaternion.Euler(270f, 0f, 0f), GameObject.Find("EarthAnimation(Clone)").transform.rotation);
+        Assert.Equal(Quaternion.identity, Find<GridHolderScript>().EarthAnimation.transform.rotation);
         Assert.True(Find<CameraShake>().shakeDuration > 0);
         Run("wait 4.9");
         Assert.Equal(player, players.currentPlayer);

@@ -62,9 +62,9 @@ namespace UnityEngine
     {
         public string name;
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject source = (GameObject)original;
+            GameObject source = (GameObject)(Object)original;
             GameObject copy = new GameObject(source.name + "(Clone)") { tag = source.tag };
             copy.components.Clear();
             foreach (Component c in source.components)
@@ -78,7 +78,7 @@ namespace UnityEngine
             copy.transform.parent = null;
             copy.transform.position = position;
             copy.transform.rotation = rotation;
-            return copy;
+            return (T)(Object)copy;
         }
 
         /// <summary>The object and its children leave the scene at the end of the frame.</summary>
