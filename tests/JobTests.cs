@@ -103,12 +103,11 @@ public class JobTests : Play
         PlayerScript players = Find<PlayerScript>();
         // Terra's token, whose animation is turned as it spawns.
         players.Element = 2;
-        string element = new[] { "Air", "Earth", "Fire", "Water" }[players.Element - 1];
         int player = players.currentPlayer;
         Vector3 atBoard = Camera.main.transform.position;
         string placed = Run($"square {board} 1");
-        Assert.Contains($"tokens: {element}Coin", placed);
-        Assert.Contains($"placed: DustEffect x1; {element}Animation x1;", placed);
+        Assert.Contains("tokens: EarthCoin", placed);
+        Assert.Contains("placed: DustEffect x1; EarthAnimation x1;", placed);
         Assert.Equal(Quaternion.Euler(270f, 0f, 0f), GameObject.Find("EarthAnimation(Clone)").transform.rotation);
         Assert.Equal(Quaternion.identity, Find<GridHolderScript>().EarthAnimation.transform.rotation);
         Assert.True(Find<CameraShake>().shakeDuration > 0);
