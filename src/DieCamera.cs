@@ -6,8 +6,8 @@ public class DieCamera : MonoBehaviour
 	{
 		// Target aspect is 2:3; scaleheight below 1 means the window is narrower than that, so the
 		// die viewport is scaled by the window aspect.
-		float targetAspect = (float)2/(float)3;
-        float windowAspect = (float)Screen.width / (float)Screen.height;
+		float targetAspect = 2f / 3f;
+        float windowAspect = (float)Screen.width / Screen.height;
         float scaleheight = windowAspect / targetAspect;
 
 		if(scaleheight < 1.0f)

@@ -21,7 +21,7 @@ public class DieOutcome : MonoBehaviour
 
 		// Casts straight up to find the DieValue collider above the die; ColliderLayer of -1 means
 		// every layer.
-		if (Physics.Raycast (transform.position, Vector3.up, out hit, Mathf.Infinity, (int)ColliderLayer))
+		if (Physics.Raycast (transform.position, Vector3.up, out hit, Mathf.Infinity, ColliderLayer))
 		{
 			// The value is only read once the roll timer has cleared rollingDie, so a face seen
 			// mid-tumble is ignored.
