@@ -7,15 +7,12 @@ public class StarScript : MonoBehaviour
     public int thisPlayer = 0;
     public float rotation;
 
-    /// <summary>
-    /// Hides Component.transform with the RectTransform.
-    /// </summary>
-    private RectTransform transform;
+    private RectTransform rectTransform;
 
     // Start is called before the first frame update
     void Start()
     {
-        transform = GetComponent<RectTransform>();
+        rectTransform = GetComponent<RectTransform>();
 
         //Gets the color of the player
         for (int i = 0; i < 4; i++)
@@ -43,6 +40,6 @@ public class StarScript : MonoBehaviour
         }
 
         // Negative rotation about z turns the star clockwise for positive rotation values.
-        transform.Rotate(Vector3.forward * -rotation * Time.deltaTime);
+        rectTransform.Rotate(Vector3.forward * -rotation * Time.deltaTime);
     }
 }
